@@ -14,7 +14,7 @@ namespace Chart_Test
     /// Holds the chart series built by LoadData; replacing the list raises PropertyChanged so a
     /// bound chart picks up the new series.
     /// </summary>
-    public class DataPresenter : INotifyPropertyChanging, INotifyPropertyChanged
+    public partial class DataPresenter : INotifyPropertyChanging, INotifyPropertyChanged
     {
         private List<DataSeries> _DataSeries = null;
         public List<DataSeries> DataSeries
@@ -38,7 +38,7 @@ namespace Chart_Test
         /// Create the chart series from randomly generated jobs
         /// </summary>
         /// <param name="days">The Number of Days to show in the Chart</param>
-        internal void LoadData(int days, int jobCount, int pointThickness)
+        internal void LoadJobData(int days, int jobCount, int pointThickness)
         {
             var start = DateTime.Today;
             // The loop below runs while start <= ende, so days = 3 yields four points: today plus

@@ -6,7 +6,7 @@ using Infragistics.Windows.Chart;
 
 namespace Chart_Test
 {
-    public class DataPresenter : System.ComponentModel.INotifyPropertyChanged
+    public partial class DataPresenter : System.ComponentModel.INotifyPropertyChanged
     {
         /// <summary>
         /// Replaces the whole series list rather than editing it, so the binder rebuilds the chart
@@ -44,19 +44,6 @@ namespace Chart_Test
             // would not, since List does not notify.
             DataSeries = seriesList;
         }
-
-        List<Helper.DataSeries> _DataSeries = new List<Helper.DataSeries>();
-        public List<Helper.DataSeries> DataSeries { get { return _DataSeries; } set { _DataSeries = value; PropChanged("DataSeries"); } }
-
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-
-        protected void PropChanged(string prop)
-        {
-            if (PropertyChanged != null)
-            {
-                PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(prop));
-            }
-        }
     }
 
     /// <summary>
@@ -87,6 +74,16 @@ namespace Chart_Test
             // The casts assume each editor holds an Int32; an empty editor gives a null Value and
             // the cast throws.
             Presenter.LoadData((int)xamNumericEditor1.Value,(int)xamNumericEditor2.Value,(int)xamNumericEditor3.Value);
+        }
+
+        private void button2_Click(object sender, RoutedEventArgs e)
+        {
+            if(Presenter == null)
+            {
+                Presenter = new DataPresenter();
+            }
+
+            Presenter.LoadJobData((int)xamNumericEditor1.Value,(int)xamNumericEditor2.Value,(int)xamNumericEditor3.Value);
         }
     }
 }
