@@ -164,7 +164,7 @@ namespace Chart_Test
         }
 
         /// <summary>
-        /// Map an Int to a System.Media.Brushes equivalent for charting
+        /// Map an Int to a System.Windows.Media.Brushes equivalent for charting
         /// </summary>
         /// <param name="jobStatus">The Job Status</param>
         /// <returns>A Color-equivalent depending on the Status</returns>
