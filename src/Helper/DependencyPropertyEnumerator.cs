@@ -14,13 +14,11 @@ namespace Chart_Test.Helper
         /// </summary>
         public static IEnumerable<DependencyProperty> DependencyProperties(Type type)
         {
-            var props = from prop in type.GetProperties(System.Reflection.BindingFlags.FlattenHierarchy | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public)
+            return from prop in type.GetProperties(System.Reflection.BindingFlags.FlattenHierarchy | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public)
                                join item in type.GetFields(System.Reflection.BindingFlags.FlattenHierarchy | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public) on prop.Name + "Property" equals item.Name into propGroup
                                from item in propGroup.DefaultIfEmpty()
                                where item != null
                                select (DependencyProperty)item.GetValue(null);
-
-            return props;
         }
 
         /// <summary>
