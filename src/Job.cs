@@ -4,12 +4,12 @@ using System.Collections.Generic;
 namespace Chart_Test
 {
     //Job and WorkDay Classes to hold some data
+    /// <summary>
+    /// Job is used as a dictionary key with reference equality, so two Jobs with equal fields
+    /// are still distinct keys.
+    /// </summary>
     public class Job
     {
-        /// <summary>
-        /// Job is used as a dictionary key with reference equality, so two Jobs with equal fields
-        /// are still distinct keys.
-        /// </summary>
         int _ID;
         public int ID
         {
