@@ -11,8 +11,8 @@ using Infragistics.Windows.Chart;
 namespace Chart_Test
 {
     /// <summary>
-    /// Holds the chart series built by LoadData; replacing the list raises PropertyChanged so a
-    /// bound chart picks up the new series.
+    /// Holds the chart series built by LoadData or LoadJobData; replacing the list raises
+    /// PropertyChanged so a bound chart picks up the new series.
     /// </summary>
     public partial class DataPresenter : INotifyPropertyChanging, INotifyPropertyChanged
     {
@@ -61,9 +61,6 @@ namespace Chart_Test
                 Thickness = pointThickness
             };
             #region DataLoad
-            // The comparison value accumulates across iterations because each new item's Value
-            // starts where the previous one left off only via +=; with a fresh item each day it
-            // restarts at 32.
             var item = new DataSeriesItem();
             while (start <= ende)
             {
